@@ -1,0 +1,22 @@
+using UnityEngine;
+
+[System.Serializable]
+public class showAd : MonoBehaviour
+{
+	// Use this for initialization
+	public void Start ()
+	{
+		
+	}
+	
+	// Update is called once per frame
+	public void Update ()
+	{
+		
+	}
+	public void OnGUI()
+	{	
+		if (GUI.Button (new Rect (50, 50, 200, 200), "Show Ads"))
+			GUI.Label(new Rect (0,0, 100, 100), "click");
+	}
+}
