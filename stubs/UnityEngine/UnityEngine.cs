@@ -43,6 +43,7 @@ namespace UnityEngine
             var component = (MonoBehaviour)Activator.CreateInstance(type);
             foreach (var field in type.GetFields().Where(f => f.FieldType == typeof(GUIStyle)))
                 field.SetValue(component, new GUIStyle());
+            type.GetMethod("Awake")?.Invoke(component, null);
             return component;
         }
     }

@@ -55,7 +55,7 @@ public class menu : MonoBehaviour {
 
 	}
 
-    public menu()
+    public void Awake()
     {
         SW = Screen.width;
         SH = Screen.height;
