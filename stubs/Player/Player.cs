@@ -5,8 +5,8 @@ using UnityEngine;
 
 var type = typeof(menu).Assembly.GetType(args.Length > 0 ? args[0] : "menu");
 var script = new GameObject(type.Name).AddComponent(type);
-if (script is menu scene)
-    scene.MenuAudio = new GameObject("MenuAudio");
+if (script is menu mainMenu)
+    mainMenu.MenuAudio = new GameObject("MenuAudio");
 void Call(string name) => type.GetMethod(name).Invoke(script, null);
 Call("Start");
 for (var line = ""; line != null && !Application.quitting; line = Console.ReadLine())
